@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public enum GAME_STATE{GAME_NEW,GAME_PLAY,GAME_MOVE,GAME_NEXT,GAME_CONTINUE}
+
+/// <summary>
+/// The game's shared state, read and written by the menu and the tiles.
+/// </summary>
+public class Playing : MonoBehaviour
+{
+    public static string txtStart;
+    public static string txtReset;
+    public static string txtTop;
+    public static string txtGame;
+    public static bool swipe=false;
+    public static int join=0;
+    public static bool resetPLAY=false;
+    public static GAME_STATE mainSTATE=GAME_STATE.GAME_NEW;
+    public static int mainLevel=0;
+}
