@@ -330,11 +330,15 @@ public class StartOptions : MonoBehaviour
     }
 
     public void ShowDelayed(){
+        showPanels.ShowMenu();
     }
 
     public void HideDelayed(){
+        showPanels.HideMenu();
     }
 
     public void StartGameInScene(){
+        showPanels.HideMenu();
+        Playing.mainSTATE=GAME_STATE.GAME_PLAY;
     }
 }

@@ -1,24 +1,16 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization=true)]
 
 public class MenuTests
 {
-    // The menu object as the scene holds it, started by the engine's Start message.
+    // The example's menu scene, started by the engine's Start message.
     static StartOptions Menu(){
-        GameObject menu=new GameObject("Menu");
-        menu.AddComponent<ShowPanels>();
-        StartOptions options=menu.AddComponent<StartOptions>();
-        options.theImage=new GameObject("Image").AddComponent<Image>();
-        options.txtMenuReset=new GameObject("Reset").AddComponent<Text>();
-        options.txtMenuTop=new GameObject("Top").AddComponent<Text>();
-        options.materialsJoin=new[]{new Sprite(),new Sprite(),new Sprite()};
-        menu.AddComponent<DontDestroy>();
-        menu.SendMessage("Start");
+        StartOptions options=MenuScene.Build();
+        options.gameObject.SendMessage("Start");
         return options;
     }
 
@@ -116,5 +108,43 @@ public class MenuTests
         Assert.True(Social.localUser.authenticated);
         Fade(options);
         Assert.Equal("Leaderboard shown",Output(options.TopButtonClicked).Trim());
+    }
+
+    static void Drag(GameObject playing,float fromX,float toX){
+        Input.mousePosition=new Vector3(fromX,0,0);
+        Input.buttonDown=0;
+        playing.SendMessage("Update");
+        Input.buttonDown=-1;
+        Input.mousePosition=new Vector3(toX,0,0);
+        Input.buttonUp=0;
+        playing.SendMessage("Update");
+        Input.buttonUp=-1;
+    }
+
+    [Fact]
+    public void SwipeMovesJoinOnAndTheMenuShowsIt(){
+        StartOptions options=Menu();
+        GameObject playing=GameObject.FindObjectOfType<Playing>().gameObject;
+        Playing.join=2;
+        Drag(playing,300,250);
+        Assert.Equal(2,Playing.join);
+        Drag(playing,300,0);
+        Assert.Equal(0,Playing.join);
+        options.gameObject.SendMessage("OnGUI");
+        Assert.Same(options.materialsJoin[1],options.theImage.sprite);
+    }
+
+    [Fact]
+    public void MenuHandlersShowAndHideThePanelAndStartTheGame(){
+        StartOptions options=Menu();
+        GameObject panel=options.GetComponent<ShowPanels>().menuPanel;
+        options.HideDelayed();
+        Assert.False(panel.activeSelf);
+        options.ShowDelayed();
+        Assert.True(panel.activeSelf);
+        Playing.mainSTATE=GAME_STATE.GAME_NEW;
+        options.StartGameInScene();
+        Assert.False(panel.activeSelf);
+        Assert.Equal(GAME_STATE.GAME_PLAY,Playing.mainSTATE);
     }
 }

@@ -33,10 +33,15 @@ namespace UnityEngine
         internal List<Component> components=new List<Component>();
         internal bool kept=false;
         public string name;
+        public bool activeSelf{get;private set;}=true;
 
         public GameObject(string name){
             this.name=name;
             live.Add(this);
+        }
+
+        public void SetActive(bool value){
+            activeSelf=value;
         }
 
         // Like the engine, calls the new component's Awake at once.
@@ -119,6 +124,33 @@ namespace UnityEngine
 
         public static float timeSinceLevelLoad{
             get{return (float)(DateTime.Now-levelLoaded).TotalSeconds;}
+        }
+    }
+
+    public struct Vector3
+    {
+        public float x,y,z;
+
+        public Vector3(float x,float y,float z){
+            this.x=x;
+            this.y=y;
+            this.z=z;
+        }
+    }
+
+    // The host feeds the mouse: the button pressed or released in this frame (-1 for none), and where it is.
+    public static class Input
+    {
+        public static int buttonDown=-1;
+        public static int buttonUp=-1;
+        public static Vector3 mousePosition;
+
+        public static bool GetMouseButtonDown(int button){
+            return button==buttonDown;
+        }
+
+        public static bool GetMouseButtonUp(int button){
+            return button==buttonUp;
         }
     }
 
