@@ -6,7 +6,6 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public string name;
     }
 
     public enum LoadSceneMode{Single}
@@ -18,7 +17,7 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName){
             GameObject.live.RemoveAll(g=>!g.kept);
             Time.levelLoaded=DateTime.Now;
-            sceneLoaded?.Invoke(new Scene(){name=sceneName},LoadSceneMode.Single);
+            sceneLoaded?.Invoke(new Scene(),LoadSceneMode.Single);
         }
     }
 }

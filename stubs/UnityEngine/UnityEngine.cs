@@ -32,11 +32,9 @@ namespace UnityEngine
         internal static List<GameObject> live=new List<GameObject>();
         internal List<Component> components=new List<Component>();
         internal bool kept=false;
-        public string name;
         public bool activeSelf{get;private set;}=true;
 
         public GameObject(string name){
-            this.name=name;
             live.Add(this);
         }
 
@@ -82,7 +80,7 @@ namespace UnityEngine
     {
     }
 
-    public enum RuntimeInitializeLoadType{AfterSceneLoad,BeforeSceneLoad}
+    public enum RuntimeInitializeLoadType{AfterSceneLoad}
 
     [AttributeUsage(AttributeTargets.Method)]
     public class RuntimeInitializeOnLoadMethodAttribute : Attribute
