@@ -11,6 +11,7 @@ public class StartOptions : MonoBehaviour
     public Text txtMenuReset;
     public Text txtMenuTop;
     private float startTime;
+    private string webURL;
     public Sprite[] materialsJoin = new Sprite[3];
     public bool boolPress=false;
     public AudioClip tingAudioClip;
@@ -166,7 +167,8 @@ public class StartOptions : MonoBehaviour
 
     /// <summary>
     /// Called on both pause and resume, but only a pause schedules a reminder, one day later. Each
-    /// pause schedules another one under a fresh random id from 0 to int.MaxValue - 1.
+    /// pause schedules another one under a fresh random id from 0 to int.MaxValue - 1. A pause also
+    /// drops the join button's web address: the app link has opened its app.
     /// </summary>
     void OnApplicationPause(bool pauseStatus)
     {
@@ -174,6 +176,7 @@ public class StartOptions : MonoBehaviour
         {
             return;
         }
+        webURL=null;
         var notificationParams=new NotificationParams(){
             Id=UnityEngine.Random.Range(0,int.MaxValue),
             Delay=TimeSpan.FromDays(1),
@@ -208,6 +211,10 @@ public class StartOptions : MonoBehaviour
 
     // Update is called once per frame
     void Update(){
+        if(webURL!=null&&(Time.timeSinceLevelLoad-startTime)>1){
+            Application.OpenURL(webURL);
+            webURL=null;
+        }
     }
 
     /// <summary>
@@ -269,26 +276,20 @@ public class StartOptions : MonoBehaviour
         boolPress=true;
         startTime=Time.timeSinceLevelLoad;
         // Playing.join picks the target: 0 the community, 1 Twitter, any other value Facebook.
-        // Each case opens the app link first, then the web address if the elapsed-time check
-        // passes.
+        // Each case opens the app link, and Update opens the web address if a second passes
+        // without the app pausing the game.
         switch(Playing.join){
             case 0:
                 Application.OpenURL("gplus://communities/000000000000000000000");
-                if((Time.timeSinceLevelLoad-startTime)<=1){//not found Google+
-                    Application.OpenURL("https://plus.google.com/u/0/communities/000000000000000000000");
-                }
+                webURL="https://plus.google.com/u/0/communities/000000000000000000000";//not found Google+
                 break;
             case 1://TWITTER
                 Application.OpenURL("twitter://user?screen_name=ExampleHandle");
-                if((Time.timeSinceLevelLoad-startTime)<=1){//not found Twitter
-                    Application.OpenURL("https://twitter.com/ExampleHandle");
-                }
+                webURL="https://twitter.com/ExampleHandle";//not found Twitter
                 break;
             default://Facebook
                 Application.OpenURL("fb://groups/000000000000000");
-                if((Time.timeSinceLevelLoad-startTime)<=1){//not found facebook
-                    Application.OpenURL("https://www.facebook.com/groups/000000000000000/");
-                }
+                webURL="https://www.facebook.com/groups/000000000000000/";//not found facebook
                 break;
         }
     }

@@ -76,12 +76,23 @@ public class MenuTests
     [InlineData(0,"gplus://communities/","https://plus.google.com/")]
     [InlineData(1,"twitter://","https://twitter.com/")]
     [InlineData(2,"fb://groups/","https://www.facebook.com/")]
-    public void JoinOpensAppLinkThenWebAddress(int join,string app,string web){
+    public void JoinOpensAppLinkThenWebAddressUnlessTheAppPausesTheGame(int join,string app,string web){
         Playing.join=join;
-        string[] opened=Output(Menu().JoinButtonClicked).Split('\n',StringSplitOptions.RemoveEmptyEntries);
-        Assert.Equal(2,opened.Length);
-        Assert.StartsWith("OpenURL "+app,opened[0]);
-        Assert.StartsWith("OpenURL "+web,opened[1]);
+        StartOptions options=Menu();
+        GameObject menu=options.gameObject;
+        Assert.StartsWith("OpenURL "+app,Output(options.JoinButtonClicked));
+        Assert.Equal("",Output(()=>menu.SendMessage("Update")));
+        Time.levelLoaded=Time.levelLoaded.AddSeconds(-2);
+        string opened=Output(()=>{menu.SendMessage("Update");menu.SendMessage("Update");});
+        Assert.StartsWith("OpenURL "+web,opened);
+        Assert.Single(opened.Split('\n',StringSplitOptions.RemoveEmptyEntries));
+        Fade(options);
+        Assert.DoesNotContain("https://",Output(()=>{
+            options.JoinButtonClicked();
+            menu.SendMessage("OnApplicationPause",true);
+            Time.levelLoaded=Time.levelLoaded.AddSeconds(-2);
+            menu.SendMessage("Update");
+        }));
     }
 
     [Theory]
