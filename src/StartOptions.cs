@@ -20,11 +20,11 @@ public class StartOptions : MonoBehaviour
     private Color tmpReset;
     private Color tmpTop;
     private int countTransparent=0;
-    private string languageCode=string.Empty;
+    private string notificationMessage=string.Empty;
 
     /// <summary>
     /// Sets the menu labels and the reminder text from the device language. Any language not listed
-    /// gets the English texts. The reminder message is stored in languageCode, which
+    /// gets the English texts. The reminder message is stored in notificationMessage, which
     /// OnApplicationPause reads.
     /// </summary>
     private void InitNotification(){
@@ -34,133 +34,133 @@ public class StartOptions : MonoBehaviour
                 Playing.txtReset="Zurücksetzen";
                 Playing.txtTop="Top123";
                 Playing.txtGame="Spiel ";
-                languageCode="0.to..9 jetzt spielen, komm schon ...";
+                notificationMessage="0.to..9 jetzt spielen, komm schon ...";
                 break;
             case SystemLanguage.French://=14 
                 Playing.txtStart="Début";
                 Playing.txtReset="Réinitialiser";
                 Playing.txtTop="Top123";
                 Playing.txtGame="Jeu ";
-                languageCode="Jouer à 0.to..9 maintenant, allez ...";
+                notificationMessage="Jouer à 0.to..9 maintenant, allez ...";
                 break;
             case SystemLanguage.Spanish:
                 Playing.txtStart="Comienzo";
                 Playing.txtReset="Reiniciar";
                 Playing.txtTop="Top123";
                 Playing.txtGame="Juego ";
-                languageCode="Jugando 0.to..9 ahora, vamos ...";
+                notificationMessage="Jugando 0.to..9 ahora, vamos ...";
                 break;
             case SystemLanguage.Portuguese:
                 Playing.txtStart="Começar";
                 Playing.txtReset="Restabelecer";
                 Playing.txtTop="Top123";
                 Playing.txtGame="Jogos ";
-                languageCode="Jogando 0.to..9 agora, venha ...";
+                notificationMessage="Jogando 0.to..9 agora, venha ...";
                 break;
             case SystemLanguage.Italian://=21 
                 Playing.txtStart="Inizio";
                 Playing.txtReset="Reset";
                 Playing.txtTop="Top123";
                 Playing.txtGame="Gioco ";
-                languageCode="Ora suonare 0.to..9, venite ...";
+                notificationMessage="Ora suonare 0.to..9, venite ...";
                 break;
             case SystemLanguage.Russian://=30 
                 Playing.txtStart="Начало";
                 Playing.txtReset="Сброс";
                 Playing.txtTop="Топ123";
                 Playing.txtGame="Игра ";
-                languageCode="Играя в 0.to..9 сейчас, давай ...";
+                notificationMessage="Играя в 0.to..9 сейчас, давай ...";
                 break;
             case SystemLanguage.Arabic://=1 
                 Playing.txtStart="بداية";
                 Playing.txtReset="إعادة تعيين";
                 Playing.txtTop="أعلى 123";
                 Playing.txtGame="لعبه ";
-                languageCode="اللعب 0.to..9 الآن، هيا ...";
+                notificationMessage="اللعب 0.to..9 الآن، هيا ...";
                 break;
             case SystemLanguage.Indonesian://=20 
                 Playing.txtStart="Mulai";
                 Playing.txtReset="Ulang";
                 Playing.txtTop="Atas123";
                 Playing.txtGame="Tamat ";
-                languageCode="Bermain 0.to..9 sekarang, ayo ...";
+                notificationMessage="Bermain 0.to..9 sekarang, ayo ...";
                 break;
             case SystemLanguage.Japanese://=22 
                 Playing.txtStart="開始";
                 Playing.txtReset="リセット";
                 Playing.txtTop="トップ123";
                 Playing.txtGame="ゲーム ";
-                languageCode="今すぐ 0.to..9 をプレイしてください...";
+                notificationMessage="今すぐ 0.to..9 をプレイしてください...";
                 break;
             case SystemLanguage.Chinese://=6 
                 Playing.txtStart="开始";
                 Playing.txtReset="重启";
                 Playing.txtTop="前123名";
                 Playing.txtGame="游戏 ";
-                languageCode="现在玩 0.to..9 来吧...";
+                notificationMessage="现在玩 0.to..9 来吧...";
                 break;
             case SystemLanguage.ChineseSimplified://=40 
                 Playing.txtStart="开始";
                 Playing.txtReset="重启";
                 Playing.txtTop="前123名";
                 Playing.txtGame="游戏 ";
-                languageCode="现在玩 0.to..9 来吧...";
+                notificationMessage="现在玩 0.to..9 来吧...";
                 break;
             case SystemLanguage.ChineseTraditional://=41 
                 Playing.txtStart="開始";
                 Playing.txtReset="重啟";
                 Playing.txtTop="前123名";
                 Playing.txtGame="遊戲 ";
-                languageCode="現在玩 0.to..9 來吧...";
+                notificationMessage="現在玩 0.to..9 來吧...";
                 break;
             case SystemLanguage.Vietnamese://=39 
                 Playing.txtStart="Bắt đầu";
                 Playing.txtReset="Thử lại";
                 Playing.txtTop="Hạng123";
                 Playing.txtGame="Ván ";
-                languageCode="Chơi 0.to..9 ngay bây giờ, nào...";
+                notificationMessage="Chơi 0.to..9 ngay bây giờ, nào...";
                 break;
             case SystemLanguage.Thai://=36 
                 Playing.txtStart="เริ่มต้น";
                 Playing.txtReset="รีเซ็ต";
                 Playing.txtTop="123สุดยอด";
                 Playing.txtGame="เกม ";
-                languageCode="กำลังเล่น 0.to..9 อยู่แล้ว ...";
+                notificationMessage="กำลังเล่น 0.to..9 อยู่แล้ว ...";
                 break;
             case SystemLanguage.Swedish://=35 
                 Playing.txtStart="Start";
                 Playing.txtReset="Återställa";
                 Playing.txtTop="Översta123";
                 Playing.txtGame="Spel ";
-                languageCode="Spela 0.to..9 nu, kom igen ...";
+                notificationMessage="Spela 0.to..9 nu, kom igen ...";
                 break;
             case SystemLanguage.Korean://=23 
                 Playing.txtStart="스타트";
                 Playing.txtReset="다시 놓기";
                 Playing.txtTop="123위";
                 Playing.txtGame="경기 ";
-                languageCode="지금 0.to..9 를 재생, 어서 ...";
+                notificationMessage="지금 0.to..9 를 재생, 어서 ...";
                 break;
             case SystemLanguage.Turkish://=37 
                 Playing.txtStart="Başla";
                 Playing.txtReset="Reset";
                 Playing.txtTop="Ilk123";
                 Playing.txtGame="Oyun ";
-                languageCode="0.to..9 oynamaya başlayın, haydi ...";
+                notificationMessage="0.to..9 oynamaya başlayın, haydi ...";
                 break;
             case SystemLanguage.Dutch://=9 
                 Playing.txtStart="Begin";
                 Playing.txtReset="Reset";
                 Playing.txtTop="Top123";
                 Playing.txtGame="Spel ";
-                languageCode="0.to..9 nu afspelen, kom op ...";
+                notificationMessage="0.to..9 nu afspelen, kom op ...";
                 break;
             default:
                 Playing.txtStart="Start";
                 Playing.txtReset="Reset";
                 Playing.txtTop="Top123";
                 Playing.txtGame="Game ";
-                languageCode="Playing 0.to..9 now, come on ...";
+                notificationMessage="Playing 0.to..9 now, come on ...";
                 break;
         }
     }
@@ -181,7 +181,7 @@ public class StartOptions : MonoBehaviour
             Id=UnityEngine.Random.Range(0,int.MaxValue),
             Delay=TimeSpan.FromDays(1),
             Title="Z-Play",
-            Message=languageCode,
+            Message=notificationMessage,
             Ticker="Z-Play",
             Sound=true,
             Vibrate=true,
